@@ -652,9 +652,9 @@ namespace RenvaBex
             Int32 retCode = 0;
             WebServiceMgr.WSReturnCode retWSDoc_Code = webserviceMgr.GetDocDataTableFromWWW(ref seriesName, out dtDoc);
             WebServiceMgr.WSReturnCode retWSPInfo_Code = webserviceMgr.GetEIPDataTable(ref seriesName, out dtEIP);
-            if (retWSDoc_Code != WebServiceMgr.WSReturnCode.Success)
+            if (retWSDoc_Code != WebServiceMgr.WSReturnCode.OK)
                 retCode |= 2;
-            if (retWSPInfo_Code != WebServiceMgr.WSReturnCode.Success)
+            if (retWSPInfo_Code != WebServiceMgr.WSReturnCode.OK)
                 retCode |= 4;
 
             // A suspended account ends the whole application. bNotReallyLeave is cleared first so
