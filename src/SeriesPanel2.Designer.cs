@@ -1,6 +1,6 @@
 namespace RenvaBex
 {
-    partial class SeriesPanel
+    partial class SeriesPanel2
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -22,6 +22,9 @@ namespace RenvaBex
             this.label_EIPmsg = new System.Windows.Forms.Label();
             this.label_Docmsg = new System.Windows.Forms.Label();
             this.checkBox_fav = new System.Windows.Forms.CheckBox();
+            this.button_refresh = new System.Windows.Forms.Button();
+            this.button_markallread = new System.Windows.Forms.Button();
+            this.label_date = new System.Windows.Forms.Label();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.tableLayoutPanel_EIP = new System.Windows.Forms.TableLayoutPanel();
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
@@ -118,6 +121,35 @@ namespace RenvaBex
             this.checkBox_fav.UseVisualStyleBackColor = true;
             this.checkBox_fav.CheckedChanged += new System.EventHandler(this.checkBox_fav_CheckedChanged);
             // 
+            // button_refresh
+            // 
+            this.button_refresh.Location = new System.Drawing.Point(215, 6);
+            this.button_refresh.Name = "button_refresh";
+            this.button_refresh.Size = new System.Drawing.Size(80, 27);
+            this.button_refresh.TabIndex = 13;
+            this.button_refresh.Text = "Refresh";
+            this.button_refresh.UseVisualStyleBackColor = true;
+            this.button_refresh.Click += new System.EventHandler(this.button_refresh_Click);
+            // 
+            // button_markallread
+            // 
+            this.button_markallread.Location = new System.Drawing.Point(300, 6);
+            this.button_markallread.Name = "button_markallread";
+            this.button_markallread.Size = new System.Drawing.Size(120, 27);
+            this.button_markallread.TabIndex = 14;
+            this.button_markallread.Text = "Mark All Read";
+            this.button_markallread.UseVisualStyleBackColor = true;
+            this.button_markallread.Click += new System.EventHandler(this.button_markallread_Click);
+            // 
+            // label_date
+            // 
+            this.label_date.AutoSize = true;
+            this.label_date.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label_date.Location = new System.Drawing.Point(430, 12);
+            this.label_date.Name = "label_date";
+            this.label_date.Size = new System.Drawing.Size(0, 13);
+            this.label_date.TabIndex = 15;
+            // 
             // splitContainer1
             // 
             this.splitContainer1.Location = new System.Drawing.Point(7, 40);
@@ -185,6 +217,9 @@ namespace RenvaBex
             this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.checkBox_fav);
+            this.Controls.Add(this.button_refresh);
+            this.Controls.Add(this.button_markallread);
+            this.Controls.Add(this.label_date);
             this.Controls.Add(this.splitContainer2);
             this.Controls.Add(this.button_series);
             this.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -212,6 +247,9 @@ namespace RenvaBex
         private System.Windows.Forms.Label label_EIPmsg;
         private System.Windows.Forms.Label label_Docmsg;
         private System.Windows.Forms.CheckBox checkBox_fav;
+        private System.Windows.Forms.Button button_refresh;
+        private System.Windows.Forms.Button button_markallread;
+        private System.Windows.Forms.Label label_date;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.SplitContainer splitContainer2;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel_EIP;

@@ -6,12 +6,12 @@ using System.Windows.Forms;
 
 namespace RenvaBex
 {
-    public partial class SeriesPanel : UserControl
+    public partial class SeriesPanel2 : UserControl
     {
-        public event ItemsProcessing SetItemAsRead;
-        public event SeriesProcessing SetSeriesFavorite;
+        public event ItemsProcessing itemsProcessing;
+        public event SeriesProcessing seriesProcessing;
 
-        public SeriesPanel()
+        public SeriesPanel2()
         {
             InitializeComponent();
             checkBox_fav.Enabled = false;
@@ -20,25 +20,72 @@ namespace RenvaBex
         /// <summary>
         /// Fills the panel for one series. The ref arguments are only read, never reassigned.
         /// Setting Checked here raises checkBox_fav_CheckedChanged whenever the value changes, so
-        /// SetSeriesFavorite can fire during display and not only on a user click. A null table
+        /// seriesProcessing can fire during display and not only on a user click. A null table
         /// leaves that section's old rows in place and sets "NO DATA" on its message label.
+        /// WebServiceMgr's message table (one column, "Msg") empties its section and shows the
+        /// message instead. itemDate is the series' last update.
         /// </summary>
-        public void ShowInfo(ref string seriesName, bool IsFavorite, ref DataTable dtEIP, ref DataTable dtDoc)
+        public void ShowInfo(ref string seriesName, bool IsFavorite, ref DataTable dtEIP, ref DataTable dtDoc, DateTime itemDate)
         {
             // The favourite box stays disabled from construction until a series has been shown, so
             // it cannot report a favourite change for an empty name.
             checkBox_fav.Enabled = true;
             button_series.Text = seriesName;
             checkBox_fav.Checked = IsFavorite;
+            label_date.Text = "Last update: " + itemDate.ToString("g");
 
             if (dtEIP != null)
-                AddToTable_EIP(ref dtEIP);
+            {
+                if (!ShowMessage(dtEIP, label_EIPmsg, tableLayoutPanel_EIP))
+                    AddToTable_EIP(ref dtEIP);
+            }
             else
                 label_EIPmsg.Text = "NO DATA";
             if (dtDoc != null)
-                AddToTable_Doc(ref dtDoc);
+            {
+                if (!ShowMessage(dtDoc, label_Docmsg, tableLayoutPanel_doc))
+                    AddToTable_Doc(ref dtDoc);
+            }
             else
                 label_Docmsg.Text = "NO DATA";
+        }
+
+        /// <summary>
+        /// Sets the section's message label from a message table, or clears it for a table of
+        /// items. Returns true for a message table, whose section is emptied.
+        /// </summary>
+        private bool ShowMessage(DataTable dt, Label label_msg, TableLayoutPanel table)
+        {
+            bool isMessage = dt.Columns.Count == 1 && dt.Columns.Contains("Msg");
+            label_msg.Text = isMessage && dt.Rows.Count > 0 ? dt.Rows[0]["Msg"].ToString() : "";
+            if (isMessage)
+                ClearTable(table);
+            return isMessage;
+        }
+
+        private static void ClearTable(TableLayoutPanel table)
+        {
+            foreach (Control c in table.Controls)
+                c.Dispose();
+            table.Controls.Clear();
+        }
+
+        /// <summary>
+        /// Empties the panel once its series has a tab of its own. Favorite is unticked without
+        /// sending CancelFavorite for that series.
+        /// </summary>
+        public void CleanLayout()
+        {
+            ClearTable(tableLayoutPanel_EIP);
+            ClearTable(tableLayoutPanel_doc);
+            label_EIPmsg.Text = "";
+            label_Docmsg.Text = "";
+            button_series.Text = "";
+            label_date.Text = "";
+            checkBox_fav.CheckedChanged -= new EventHandler(checkBox_fav_CheckedChanged);
+            checkBox_fav.Checked = false;
+            checkBox_fav.CheckedChanged += new EventHandler(checkBox_fav_CheckedChanged);
+            checkBox_fav.Enabled = false;
         }
 
         /// <summary>
@@ -53,9 +100,7 @@ namespace RenvaBex
             tableLayoutPanel_EIP.SuspendLayout();
             // Controls.Clear removes controls without disposing them, so they are disposed here to
             // release their handles and fonts.
-            foreach (Control c in this.tableLayoutPanel_EIP.Controls)
-                c.Dispose();
-            tableLayoutPanel_EIP.Controls.Clear();
+            ClearTable(tableLayoutPanel_EIP);
 
             Label label1 = new Label();
             label1.Font = new Font("Verdana", (float)8.5, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
@@ -233,9 +278,7 @@ namespace RenvaBex
         private void AddToTable_Doc(ref DataTable dt)
         {
             tableLayoutPanel_doc.SuspendLayout();
-            foreach (Control c in this.tableLayoutPanel_doc.Controls)
-                c.Dispose();
-            tableLayoutPanel_doc.Controls.Clear();
+            ClearTable(tableLayoutPanel_doc);
 
             Label label1 = new Label();
             label1.Font = new Font("Verdana", (float)8.5, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
@@ -368,7 +411,7 @@ namespace RenvaBex
 
         /// <summary>
         /// Parses the Tag written when the row was built. The read style is applied only when a
-        /// SetItemAsRead subscriber returns true, so with no subscriber the item stays highlighted.
+        /// itemsProcessing subscriber returns true, so with no subscriber the item stays highlighted.
         /// </summary>
         private void rtb_Click(object sender, EventArgs e)
         {
@@ -378,10 +421,13 @@ namespace RenvaBex
             int configTypeInt = int.Parse(tag.Substring(0, 1));
 
             if (ItemRead(null, (ConfigType)configTypeInt, ID))
-            {
-                rtb.ForeColor = Color.Black;                
-                rtb.Font = new Font("Verdana", 9.75f);
-            }            
+                MarkReadStyle(rtb);
+        }
+
+        private static void MarkReadStyle(RichTextBox rtb)
+        {
+            rtb.ForeColor = Color.Black;
+            rtb.Font = new Font("Verdana", 9.75f);
         }
 
         /// <summary>
@@ -390,8 +436,8 @@ namespace RenvaBex
         /// </summary>
         private bool ItemRead(string series, ConfigType type, string ID)
         {
-            if (SetItemAsRead != null)
-                return SetItemAsRead(button_series.Text, ItemOperation.Read, type, ID);
+            if (itemsProcessing != null)
+                return itemsProcessing(button_series.Text, ItemOperation.Read, type, ID);
 
             return false;
         }
@@ -400,19 +446,43 @@ namespace RenvaBex
         {
         }
 
+        private void button_refresh_Click(object sender, EventArgs e)
+        {
+            if (this.seriesProcessing != null)
+                seriesProcessing(button_series.Text, SeriesOperation.Refresh);
+        }
+
+        /// <summary>
+        /// Every item takes the read style once the subscriber has marked the series read.
+        /// </summary>
+        private void button_markallread_Click(object sender, EventArgs e)
+        {
+            if (this.seriesProcessing == null || !seriesProcessing(button_series.Text, SeriesOperation.MarkAllRead))
+                return;
+            foreach (TableLayoutPanel table in new TableLayoutPanel[] { tableLayoutPanel_EIP, tableLayoutPanel_doc })
+            {
+                foreach (Control c in table.Controls)
+                {
+                    // Only item rows carry a Tag; the file-name boxes keep their own style.
+                    if (c is RichTextBox && c.Tag != null)
+                        MarkReadStyle((RichTextBox)c);
+                }
+            }
+        }
+
         /// <summary>
         /// Sends the set or cancel operation for the series named on the button. Nothing is sent
-        /// when SetSeriesFavorite has no subscriber.
+        /// when seriesProcessing has no subscriber.
         /// </summary>
         private void checkBox_fav_CheckedChanged(object sender, EventArgs e)
         {
             bool state = checkBox_fav.Checked;
-            if (this.SetSeriesFavorite != null)
+            if (this.seriesProcessing != null)
             {
                 if (state)
-                    SetSeriesFavorite(button_series.Text, SeriesOperation.SetAsFavorite);
+                    seriesProcessing(button_series.Text, SeriesOperation.SetAsFavorite);
                 else
-                    SetSeriesFavorite(button_series.Text, SeriesOperation.CancelFavorite);
+                    seriesProcessing(button_series.Text, SeriesOperation.CancelFavorite);
             }
         }
 
