@@ -17,6 +17,13 @@ namespace RenvaBex
         public XmlNodeList FamilyList
         { get { return familyList; } }
 
+        //the folder under MyDocument that keeps ProductList.cpt (and SeriesInfoRecorder's record)
+        public static String DirectoryPath
+        {
+            get { return Environment.GetFolderPath(
+                Environment.SpecialFolder.Personal) + @"\Generalplus\G+OnlineNotifier\"; }
+        }
+
         public ProductTreeMgr()
         {
             //1. download ProductList.cpt
@@ -40,8 +47,7 @@ namespace RenvaBex
             }
 
             const String CODEC_KEY = "CPT_CODEC_KEY_PLACEHOLDER";
-            String directoryPath = Environment.GetFolderPath(
-                Environment.SpecialFolder.Personal) + @"\Generalplus\G+OnlineNotifier\";
+            String directoryPath = DirectoryPath;
             if (!System.IO.Directory.Exists(directoryPath))
             {
                 System.IO.Directory.CreateDirectory(directoryPath);
