@@ -86,6 +86,8 @@ namespace RenvaBex
             else
             {
                 seriesinfoRecorder.Save();
+                // The tray icon goes with the program: left to its finalizer, it hangs Mono's exit.
+                notifyIcon1.Dispose();
                 e.Cancel = false;
             }
         }
@@ -658,13 +660,16 @@ namespace RenvaBex
                 retCode |= 4;
 
             // A suspended account ends the whole application. bNotReallyLeave is cleared first so
-            // that FormClosing lets the close through and saves the recorder.
+            // that FormClosing lets the close through and saves the recorder. The process then ends
+            // at once: under Mono the rest of the refresh would run on disposed forms, and its
+            // DoEvents would swallow the exit.
             if (retWSDoc_Code == WebServiceMgr.WSReturnCode.AccountSuspended ||
                 retWSPInfo_Code == WebServiceMgr.WSReturnCode.AccountSuspended)
             {
                 MessageBox.Show("Account Suspended! Please contact with Solbenia representatives!", "Suspended", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 bNotReallyLeave = false;
                 System.Windows.Forms.Application.Exit();
+                Environment.Exit(0);
             }
 
             // A series seen for the first time is only recorded and raises no balloon text. Only
