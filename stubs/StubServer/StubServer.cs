@@ -45,8 +45,12 @@ namespace StubServer
                     byte[] reply;
                     try { reply = Answer(context.Request, dataDir); }
                     catch (Exception e) { context.Response.StatusCode = 500; reply = Encoding.UTF8.GetBytes(e.Message); }
-                    context.Response.OutputStream.Write(reply, 0, reply.Length);
-                    context.Response.Close();
+                    try
+                    {
+                        context.Response.OutputStream.Write(reply, 0, reply.Length);
+                        context.Response.Close();
+                    }
+                    catch (Exception) { } // the client has gone
                 }
             });
             thread.IsBackground = true;
