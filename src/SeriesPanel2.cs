@@ -57,7 +57,7 @@ namespace RenvaBex
         private bool ShowMessage(DataTable dt, Label label_msg, TableLayoutPanel table)
         {
             bool isMessage = dt.Columns.Count == 1 && dt.Columns.Contains("Msg");
-            label_msg.Text = isMessage && dt.Rows.Count > 0 ? dt.Rows[0]["Msg"].ToString() : "";
+            label_msg.Text = isMessage ? dt.Rows[0]["Msg"].ToString() : "";
             if (isMessage)
                 ClearTable(table);
             return isMessage;
@@ -410,7 +410,7 @@ namespace RenvaBex
         }
 
         /// <summary>
-        /// Parses the Tag written when the row was built. The read style is applied only when a
+        /// Parses the Tag written when the row was built. The read style is applied only when an
         /// itemsProcessing subscriber returns true, so with no subscriber the item stays highlighted.
         /// </summary>
         private void rtb_Click(object sender, EventArgs e)
