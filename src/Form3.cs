@@ -591,6 +591,9 @@ namespace RenvaBex
                 if (oper == SeriesOperation.CancelFavorite)
                 {
                     tabControl_Series.SuspendLayout();
+                    // The selection leaves the tab first: Mono's TabControl breaks when the
+                    // selected tab goes with the focus in it.
+                    tabControl_Series.SelectedTab = TabPage_Preview;
                     tabControl_Series.TabPages.RemoveByKey("TabPage_" + series);
                     tabControl_Series.ResumeLayout(false);
                 }

@@ -129,7 +129,11 @@ namespace RenvaBex.Tests
             {
                 TabControl tabs = Field<TabControl>(form, "tabControl_Series");
                 Assert.Equal("TabPage_GPM8F", tabs.SelectedTab.Name);
-                Field<CheckBox>(Panel(form, "GPM8F"), "checkBox_fav").Checked = false;
+                // Unticked as a user does: the window shown, the focus in the tab's Favorite box.
+                Call(form, "notifyIcon1_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                CheckBox favourite = Field<CheckBox>(Panel(form, "GPM8F"), "checkBox_fav");
+                Assert.True(favourite.Focus());
+                Click(favourite);
                 Assert.Equal(new[] { "Preview" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
                 Assert.Empty(Field<SeriesInfoRecorder>(form, "seriesinfoRecorder").FavoriteSeries);
             }
