@@ -20,7 +20,7 @@ namespace RenvaBex
         public bool DataTablesMarkItemRead(ConfigType type, String id)
         {
             bool isRead = false;
-            if (type == ConfigType.EIP)
+            if (type == ConfigType.EIP && this._dtQueryEIP.Columns.Count > 1)
             {
                 for (int i = 0; i < this._dtQueryEIP.Rows.Count; i++)
                 {
@@ -32,7 +32,7 @@ namespace RenvaBex
                     }
                 }
             }
-            else if (type == ConfigType.Document)
+            else if (type == ConfigType.Document && this._dtQueryDoc.Columns.Count > 1)
             {
                 for (int i = 0; i < this._dtQueryDoc.Rows.Count; i++)
                 {

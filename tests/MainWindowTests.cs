@@ -103,6 +103,24 @@ namespace RenvaBex.Tests
         }
 
         [Fact]
+        public void UnreadItemTurnsReadAfterASeriesWithoutData()
+        {
+            using (Form3 form = OpenMainWindow())
+            {
+                SelectSeries(form, "GPM8L");
+                Field<CheckBox>(Panel(form, null), "checkBox_fav").Checked = true;
+                SelectSeries(form, "GPA100");
+                AddNewItems("GPA100");
+                Click(Field<Button>(form, "button_refreshallfav"));   // the favourite GPM8L, without data, is queried last
+
+                SeriesPanel2 panel = Panel(form, null);
+                Assert.Equal(new[] { "New notice", "New tool" }, Items(panel).Where(IsUnread).Select(r => r.Text));
+                Items(panel).Where(IsUnread).ToList().ForEach(Click);
+                Assert.DoesNotContain(Items(panel), IsUnread);
+            }
+        }
+
+        [Fact]
         public void FavouriteGetsItsTabAndComesBackAfterExit()
         {
             using (Form3 form = OpenMainWindow())
