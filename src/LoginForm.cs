@@ -44,13 +44,10 @@ namespace RenvaBex
             }
 
             //WebServiceMgr reads the account from the program's config in this same run
-            ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+            Configuration config = LoginManager.OpenConfig();
             config.AppSettings.Settings["UserEmail"].Value = email;
             config.AppSettings.Settings["UserPswd"].Value = LoginManager.EncryptString(LoginManager.ToSecureString(pswd));
             config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
 
             this.DialogResult = DialogResult.OK;   //Program.Main starts the main window
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Text;
 
 namespace RenvaBex
@@ -238,6 +239,17 @@ namespace RenvaBex
         } 
 
         #endregion
+
+        /// <summary>
+        /// The program's config read afresh, with the account that the sign-in saved: under Mono,
+        /// ConfigurationManager.AppSettings keeps what it read at the first web request.
+        /// </summary>
+        public static Configuration OpenConfig()
+        {
+            ExeConfigurationFileMap map = new ExeConfigurationFileMap();
+            map.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            return ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+        }
 
         public enum RequestAction
         {

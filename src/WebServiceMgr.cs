@@ -133,9 +133,10 @@ namespace RenvaBex
             WSReturnCode ret;
             try
             {
-                string email = System.Configuration.ConfigurationSettings.AppSettings["UserEmail"];
+                System.Configuration.KeyValueConfigurationCollection appSettings = LoginManager.OpenConfig().AppSettings.Settings;
+                string email = appSettings["UserEmail"].Value;
                 string password = LoginManager.ToInsecureString(
-                    LoginManager.DecryptString(System.Configuration.ConfigurationSettings.AppSettings["UserPswd"])
+                    LoginManager.DecryptString(appSettings["UserPswd"].Value)
                 );
                 string strURL = string.Format(urlPrefix + "{0}&email={1}&password={2}", seriesName, email, password);
                 WebClient wc = new WebClient();
@@ -189,9 +190,10 @@ namespace RenvaBex
             DataSet ds = new DataSet();
             try
             {
-                string email = System.Configuration.ConfigurationSettings.AppSettings["UserEmail"];
+                System.Configuration.KeyValueConfigurationCollection appSettings = LoginManager.OpenConfig().AppSettings.Settings;
+                string email = appSettings["UserEmail"].Value;
                 string password = LoginManager.ToInsecureString(
-                    LoginManager.DecryptString(System.Configuration.ConfigurationSettings.AppSettings["UserPswd"])
+                    LoginManager.DecryptString(appSettings["UserPswd"].Value)
                 );
                 string strURLeip = string.Format("http://www.vendor.example/ws_soap_client_prodinfo.php?series={0}&email={1}&password={2}", seriesName, email, password);
                 WebClient wc = new WebClient();

@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -17,17 +18,22 @@ namespace RenvaBex.Tests
         }
 
         [Fact]
-        public void SignInSavesTheAccountInTheProgramsConfig()
+        public void SignInSavesTheAccountThatTheQueriesCarry()
         {
+            // Reset signed in as the account that the config held at start, a web request before this one.
+            SetAccountStatus("inactive@example.com", "active");
             LoginForm form = new LoginForm();
-            Assert.Empty(SignIn(form, "active@example.com", "active_1"));
+            Assert.Empty(SignIn(form, "inactive@example.com", "inactive_1"));
 
             Assert.Equal(DialogResult.OK, form.DialogResult);
-            ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-            KeyValueConfigurationCollection settings = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).AppSettings.Settings;
-            Assert.Equal("active@example.com", settings["UserEmail"].Value);
-            Assert.Equal("active_1", LoginManager.ToInsecureString(LoginManager.DecryptString(settings["UserPswd"].Value)));
+            KeyValueConfigurationCollection settings = LoginManager.OpenConfig().AppSettings.Settings;
+            Assert.Equal("inactive@example.com", settings["UserEmail"].Value);
+            Assert.Equal("inactive_1", LoginManager.ToInsecureString(LoginManager.DecryptString(settings["UserPswd"].Value)));
+
+            SetAccountStatus("inactive@example.com", "suspended");
+            string series = "GPM8F";
+            DataTable table;
+            Assert.Equal(WebServiceMgr.WSReturnCode.AccountSuspended, Field<WebServiceMgr>(typeof(Form3), "webserviceMgr").GetEIPDataTable(ref series, out table));
         }
 
         [Theory]

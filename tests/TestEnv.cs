@@ -172,7 +172,7 @@ namespace RenvaBex.Tests
 
         public static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, Any).GetValue(target);
+            return (T)(target as Type ?? target.GetType()).GetField(name, Any).GetValue(target is Type ? null : target);
         }
 
         public static object Call(object target, string name, params object[] args)
