@@ -178,7 +178,7 @@ namespace RenvaBex
             this.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
             this.Name = "LoginForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "G+ Online Notifier Login";
+            this.Text = "Login";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -35,7 +35,7 @@ namespace RenvaBex.Tests
                 unit.SelectedIndex = 1;
                 Field<CheckBox>(form, "checkBox_autoexecute").Checked = true;
                 Click(save);
-                RegistryKey tool = Registry.CurrentUser.OpenSubKey(@"Software\Solbenia\G+OnlineNotifier");
+                RegistryKey tool = Registry.CurrentUser.OpenSubKey(Field<string>(typeof(RegInfoUtility), "TOOL_LOCATION"));
                 Assert.Equal(1500, Convert.ToInt32(tool.GetValue("RefreshingPeriod")));
                 Assert.Equal(1, Convert.ToInt32(tool.GetValue("AutoExecute")));
                 Assert.EndsWith("NotifierInvoker.exe", (string)Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run").GetValue("RenvaBex"));

@@ -246,7 +246,7 @@ namespace RenvaBex.Tests
                 Assert.Equal(FormWindowState.Normal, form.WindowState);
                 Assert.True(form.Visible);
 
-                Assert.Equal(new[] { "Sure to exit G+ Online Notifier?" }, Messages(() => menu("toolStripMenuItemExit"), DialogResult.Cancel));
+                Assert.Equal(new[] { "Sure to exit " + form.Text + "?" }, Messages(() => menu("toolStripMenuItemExit"), DialogResult.Cancel));
                 Assert.False(File.Exists(RecordPath));
                 Messages(() => menu("toolStripMenuItemExit"));
                 Assert.True(File.Exists(RecordPath));

@@ -24,6 +24,10 @@ namespace RenvaBex.Tests
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
         public static readonly string DataDir = Path.Combine(Path.GetTempPath(), "renvabex-tests", "data");
         public static readonly WebProxy Proxy;
+        /// <summary>
+        /// ProductTreeMgr.DirectoryPath: the program's folder, for the product list and the record.
+        /// </summary>
+        static readonly string ProgramFolder = (string)Call(typeof(Form3).Assembly.GetType("RenvaBex.ProductTreeMgr"), "get_DirectoryPath");
 
         static TestEnv()
         {
@@ -47,10 +51,9 @@ namespace RenvaBex.Tests
             foreach (string file in Directory.GetFiles(stubData))
                 File.Copy(file, Path.Combine(DataDir, Path.GetFileName(file)), true);
             WebRequest.DefaultWebProxy = Proxy;
-            string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            if (Directory.Exists(Path.Combine(home, "Generalplus")))
-                Directory.Delete(Path.Combine(home, "Generalplus"), true);
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Solbenia", false);
+            if (Directory.Exists(ProgramFolder))
+                Directory.Delete(ProgramFolder, true);
+            Registry.CurrentUser.DeleteSubKeyTree(Field<string>(typeof(RegInfoUtility), "TOOL_LOCATION"), false);
             SignIn(new LoginForm(), "active@example.com", "active_1");
         }
 
@@ -67,7 +70,7 @@ namespace RenvaBex.Tests
 
         public static string RecordPath
         {
-            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Generalplus", "G+OnlineNotifier", "SeriesInfo.xml"); }
+            get { return ProgramFolder + "SeriesInfo.xml"; }
         }
 
         /// <summary>
