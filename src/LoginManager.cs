@@ -154,7 +154,7 @@ namespace RenvaBex
         /// Escapes a value for use in a query string.
         /// </summary>
         /// <param name="value">The value.</param>
-        private static string EscapeQueryValue(string value)
+        internal static string EscapeQueryValue(string value)
         {
             return Uri.EscapeDataString(value ?? string.Empty);
         }

@@ -138,7 +138,8 @@ namespace RenvaBex
                 string password = LoginManager.ToInsecureString(
                     LoginManager.DecryptString(appSettings["UserPswd"].Value)
                 );
-                string strURL = string.Format(urlPrefix + "{0}&email={1}&password={2}", seriesName, email, password);
+                string strURL = string.Format(urlPrefix + "{0}&email={1}&password={2}",
+                    LoginManager.EscapeQueryValue(seriesName), LoginManager.EscapeQueryValue(email), LoginManager.EscapeQueryValue(password));
                 WebClient wc = new WebClient();
                 String strXML = wc.DownloadString(strURL);
 
@@ -195,7 +196,8 @@ namespace RenvaBex
                 string password = LoginManager.ToInsecureString(
                     LoginManager.DecryptString(appSettings["UserPswd"].Value)
                 );
-                string strURLeip = string.Format("http://www.vendor.example/ws_soap_client_prodinfo.php?series={0}&email={1}&password={2}", seriesName, email, password);
+                string strURLeip = string.Format("http://www.vendor.example/ws_soap_client_prodinfo.php?series={0}&email={1}&password={2}",
+                    LoginManager.EscapeQueryValue(seriesName), LoginManager.EscapeQueryValue(email), LoginManager.EscapeQueryValue(password));
                 WebClient wc = new WebClient();
                 String strXML = wc.DownloadString(strURLeip);
 

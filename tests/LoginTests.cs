@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 using static RenvaBex.Tests.TestEnv;
 
@@ -21,16 +22,18 @@ namespace RenvaBex.Tests
         public void SignInSavesTheAccountThatTheQueriesCarry()
         {
             // Reset signed in as the account that the config held at start, a web request before this one.
-            SetAccountStatus("inactive@example.com", "active");
+            // An address with a '+', which the queries must carry encoded.
+            EditData("portal.xml", doc => ((XmlElement)doc.SelectSingleNode("/Portal/Account[@Email='inactive@example.com']")).SetAttribute("Email", "in+active@example.com"));
+            SetAccountStatus("in+active@example.com", "active");
             LoginForm form = new LoginForm();
-            Assert.Empty(SignIn(form, "inactive@example.com", "inactive_1"));
+            Assert.Empty(SignIn(form, "in+active@example.com", "inactive_1"));
 
             Assert.Equal(DialogResult.OK, form.DialogResult);
             KeyValueConfigurationCollection settings = LoginManager.OpenConfig().AppSettings.Settings;
-            Assert.Equal("inactive@example.com", settings["UserEmail"].Value);
+            Assert.Equal("in+active@example.com", settings["UserEmail"].Value);
             Assert.Equal("inactive_1", LoginManager.ToInsecureString(LoginManager.DecryptString(settings["UserPswd"].Value)));
 
-            SetAccountStatus("inactive@example.com", "suspended");
+            SetAccountStatus("in+active@example.com", "suspended");
             string series = "GPM8F";
             DataTable table;
             Assert.Equal(WebServiceMgr.WSReturnCode.AccountSuspended, Field<WebServiceMgr>(typeof(Form3), "webserviceMgr").GetEIPDataTable(ref series, out table));
