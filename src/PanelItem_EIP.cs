@@ -30,10 +30,10 @@ namespace RenvaBex
             richTextBox_content.AppendText(content);
 
             //richtextboxの高さをパネルの高さとして設定
-            richTextBox_content.Height = richTextBox_content.GetPositionFromCharIndex(richTextBox_content.Text.Length - 1).Y;
+            richTextBox_content.Height = richTextBox_content.GetPositionFromCharIndex(richTextBox_content.Text.Length - 1).Y + 16;
 
-            // This measures the top of the last character, so single-line text gives Y = 0, and 16
-            // is used instead.
+            // This measures the top of the last character and adds that line's 16 pixels, so
+            // single-line text gives 16.
             if (richTextBox_content.Height == 0)
             {
                 richTextBox_content.Height = 16;
