@@ -219,11 +219,12 @@ namespace RenvaBex
             }
 
             // The timer is restarted so a new period takes effect at once. For example, 60 minutes
-            // gives an interval of 60 * 60 * 1000 = 3,600,000 ms.
+            // gives an interval of 60 * 60 * 1000 = 3,600,000 ms. The interval can't pass
+            // Int32.MaxValue ms (about 24.8 days), so a longer period ticks at that.
             timer_refreshall.Stop();
             if (RefreshingMinutes > 0)
             {
-                timer_refreshall.Interval = RefreshingMinutes * 60 * 1000;
+                timer_refreshall.Interval = (int)Math.Min((long)RefreshingMinutes * 60 * 1000, Int32.MaxValue);
                 timer_refreshall.Start();
             }
         }

@@ -52,6 +52,10 @@ namespace RenvaBex.Tests
             {
                 Assert.Equal("1", Field<TextBox>(form, "textBox_refresh_num").Text);
                 Assert.Equal(2, Field<ComboBox>(form, "comboBox_refresh_unit").SelectedIndex);
+                Field<TextBox>(form, "textBox_refresh_num").Text = "25";
+                Click(Field<Button>(form, "button_settings_save"));
+                Assert.Equal(25 * 1440, Convert.ToInt32(Registry.CurrentUser.OpenSubKey(Field<string>(typeof(RegInfoUtility), "TOOL_LOCATION")).GetValue("RefreshingPeriod")));
+                Assert.Equal(int.MaxValue, Field<Timer>(form, "timer_refreshall").Interval);
                 Field<CheckBox>(form, "checkBox_autorefresh").Checked = false;
                 Field<CheckBox>(form, "checkBox_autoexecute").Checked = false;
                 Click(Field<Button>(form, "button_settings_save"));
