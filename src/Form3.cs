@@ -794,7 +794,7 @@ namespace RenvaBex
                 notifyIcon1.ShowBalloonTip(10000);
             }
 
-            if (WindowState != FormWindowState.Minimized)
+            if (frmloading != null)
             {
                 Invoke(new MethodInvoker(() =>
                 {
@@ -817,7 +817,7 @@ namespace RenvaBex
             notifyIcon1.BalloonTipText = "";
 
             // The loading window appears only when the main window is visible, and it is disposed
-            // under the same condition.
+            // if it was shown: the window may be restored or minimized while the refresh runs.
             if (WindowState != FormWindowState.Minimized)
             {
                 Invoke(new MethodInvoker(() =>
@@ -845,7 +845,7 @@ namespace RenvaBex
             if (notifyIcon1.BalloonTipText.Length != 0)
                 notifyIcon1.ShowBalloonTip(10000);
 
-            if (WindowState != FormWindowState.Minimized)
+            if (frmloading != null)
             {
                 Invoke(new MethodInvoker(() =>
                 {
