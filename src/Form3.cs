@@ -605,11 +605,11 @@ namespace RenvaBex
                     tabControl_Series.SuspendLayout();
 
                     SeriesPanel2 sp2 = new SeriesPanel2();
-                    // A new favourite reuses the tables from the last web service query, which is
-                    // the Preview series just shown. Preview is then cleared because that series
-                    // now has its own tab.
-                    DataTable dtEIP = webserviceMgr.dtQueryEIP;
-                    DataTable dtDoc = webserviceMgr.dtQueryDoc;
+                    // A new favourite's tables are queried afresh: the last web service query may
+                    // be another series, as a refresh-all ends with the last favourite. Preview is
+                    // then cleared because that series now has its own tab.
+                    DataTable dtEIP, dtDoc;
+                    WSQuery(ref series, out dtEIP, out dtDoc);
                     DateTime itemDate = System.DateTime.Now;
                     seriesinfoRecorder.SeriesLastUpdate(series, ref itemDate, true);
                     sp2.ShowInfo(ref series, true, ref dtEIP, ref dtDoc, itemDate);
@@ -627,6 +627,7 @@ namespace RenvaBex
 
                     seriesPanel2_preview.CleanLayout();
                     TabPage_Preview.Text = "Preview";
+                    treenodeSelected = "";
 
                     seriesPanel2_preview.ResumeLayout(false);
                     tabControl_Series.ResumeLayout(false);

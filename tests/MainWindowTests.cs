@@ -194,6 +194,10 @@ namespace RenvaBex.Tests
                 Call(form, "timer_refreshall_Tick", null, EventArgs.Empty);
                 Assert.Equal("Auto-Refresh All Finished!", Field<StatusStrip>(form, "statusStrip1").Items[0].Text);
                 Assert.Equal(2, Items(Panel(form, "GPM8F")).Count(IsUnread));
+
+                // Ticked after a refresh-all, whose last query was GPM8F, the favourite shows its own items.
+                Field<CheckBox>(Panel(form, null), "checkBox_fav").Checked = true;
+                Assert.Equal(new[] { "GPA100 Datasheet" }, Items(Panel(form, "GPA100")).Select(r => r.Text));
             }
         }
 
