@@ -439,7 +439,13 @@ namespace RenvaBex
         private delegate void RMTabHandler(string tabKey);
         private void rmTab(string tabKey)
         {
+            TabPage tp = tabControl_Series.TabPages[tabKey];
+            // The selection leaves the tab first: Mono's TabControl breaks when the selected tab
+            // goes with the focus in it.
+            tabControl_Series.SelectedTab = TabPage_Preview;
             tabControl_Series.TabPages.RemoveByKey(tabKey);
+            if (tp != null)
+                tp.Dispose();
         }
         /// <summary>
         /// Fetches one series and shows it; pageIndex sets where the result goes. 0 reuses the
@@ -592,10 +598,7 @@ namespace RenvaBex
                 if (oper == SeriesOperation.CancelFavorite)
                 {
                     tabControl_Series.SuspendLayout();
-                    // The selection leaves the tab first: Mono's TabControl breaks when the
-                    // selected tab goes with the focus in it.
-                    tabControl_Series.SelectedTab = TabPage_Preview;
-                    tabControl_Series.TabPages.RemoveByKey("TabPage_" + series);
+                    rmTab("TabPage_" + series);
                     tabControl_Series.ResumeLayout(false);
                 }
                 // do add control			

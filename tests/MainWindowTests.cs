@@ -165,7 +165,11 @@ namespace RenvaBex.Tests
                 SelectSeries(form, "GPM8F");
                 Field<CheckBox>(Panel(form, null), "checkBox_fav").Checked = true;
                 AddNewItems("GPM8F");
-                Click(Field<Button>(Panel(form, "GPM8F"), "button_refresh"));
+                // Refreshed as a user does: the window shown, the focus on the tab's Refresh button.
+                Call(form, "notifyIcon1_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Button refresh = Field<Button>(Panel(form, "GPM8F"), "button_refresh");
+                Assert.True(refresh.Focus());
+                Click(refresh);
                 SeriesPanel2 panel = Panel(form, "GPM8F");
                 Assert.Equal(2, Items(panel).Count(IsUnread));
 
@@ -186,10 +190,12 @@ namespace RenvaBex.Tests
                 SelectSeries(form, "GPA100");
                 AddNewItems("GPM8F");
 
+                TabPage old = Field<TabControl>(form, "tabControl_Series").TabPages["TabPage_GPM8F"];
                 Click(Field<Button>(form, "button_refreshallfav"));
                 Assert.Equal("GPM8F has new product info announced..\nGPM8F has new document released..\n", Field<NotifyIcon>(form, "notifyIcon1").BalloonTipText);
                 Assert.Equal("Preview_GPA100", Field<TabPage>(form, "TabPage_Preview").Text);
                 Assert.Equal(2, Items(Panel(form, "GPM8F")).Count(IsUnread));
+                Assert.True(old.IsDisposed);
 
                 Call(form, "timer_refreshall_Tick", null, EventArgs.Empty);
                 Assert.Equal("Auto-Refresh All Finished!", Field<StatusStrip>(form, "statusStrip1").Items[0].Text);
