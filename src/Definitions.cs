@@ -1,7 +1,7 @@
 namespace RenvaBex
 {
     /// <summary>
-    /// The kind of a series item. The value is the single digit that SeriesPanel2 writes in front
+    /// The kind of a series item. The value is the single digit that SeriesPanel writes in front
     /// of an item's ID in its Tag.
     /// </summary>
     public enum ConfigType

@@ -34,7 +34,7 @@ namespace RenvaBex
             this.checkBox_autorefresh = new System.Windows.Forms.CheckBox();
             this.tabControl_Series = new System.Windows.Forms.TabControl();
             this.TabPage_Preview = new System.Windows.Forms.TabPage();
-            this.seriesPanel2_preview = new RenvaBex.SeriesPanel2();
+            this.seriesPanel_preview = new RenvaBex.SeriesPanel();
             this.timer_refreshall = new System.Windows.Forms.Timer(this.components);
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
@@ -264,7 +264,7 @@ namespace RenvaBex
             // 
             this.TabPage_Preview.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
             this.TabPage_Preview.AutoScroll = true;
-            this.TabPage_Preview.Controls.Add(this.seriesPanel2_preview);
+            this.TabPage_Preview.Controls.Add(this.seriesPanel_preview);
             this.TabPage_Preview.Location = new System.Drawing.Point(4, 24);
             this.TabPage_Preview.Name = "TabPage_Preview";
             this.TabPage_Preview.Padding = new System.Windows.Forms.Padding(3);
@@ -273,18 +273,18 @@ namespace RenvaBex
             this.TabPage_Preview.Text = "Preview";
             this.TabPage_Preview.UseVisualStyleBackColor = true;
             // 
-            // seriesPanel2_preview
+            // seriesPanel_preview
             // 
-            this.seriesPanel2_preview.AutoScroll = true;
-            this.seriesPanel2_preview.BackColor = System.Drawing.Color.MintCream;
-            this.seriesPanel2_preview.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.seriesPanel2_preview.Font = new System.Drawing.Font("Segoe UI Symbol", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.seriesPanel2_preview.Location = new System.Drawing.Point(3, 3);
-            this.seriesPanel2_preview.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.seriesPanel2_preview.MinimumSize = new System.Drawing.Size(590, 525);
-            this.seriesPanel2_preview.Name = "seriesPanel2_preview";
-            this.seriesPanel2_preview.Size = new System.Drawing.Size(593, 526);
-            this.seriesPanel2_preview.TabIndex = 0;
+            this.seriesPanel_preview.AutoScroll = true;
+            this.seriesPanel_preview.BackColor = System.Drawing.Color.MintCream;
+            this.seriesPanel_preview.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.seriesPanel_preview.Font = new System.Drawing.Font("Segoe UI Symbol", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.seriesPanel_preview.Location = new System.Drawing.Point(3, 3);
+            this.seriesPanel_preview.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.seriesPanel_preview.MinimumSize = new System.Drawing.Size(590, 525);
+            this.seriesPanel_preview.Name = "seriesPanel_preview";
+            this.seriesPanel_preview.Size = new System.Drawing.Size(593, 526);
+            this.seriesPanel_preview.TabIndex = 0;
             // 
             // timer_refreshall
             // 
@@ -426,7 +426,7 @@ namespace RenvaBex
         private System.Windows.Forms.CheckBox checkBox_autoexecute;
         private System.Windows.Forms.TextBox textBox_refresh_num;
         private System.Windows.Forms.Button button_refreshallfav;
-        private SeriesPanel2 seriesPanel2_preview;
+        private SeriesPanel seriesPanel_preview;
         private System.Windows.Forms.Timer timer_refreshall;
         private System.Windows.Forms.Panel panel_settings1;
         private System.Windows.Forms.Panel panel_settings2;

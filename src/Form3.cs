@@ -40,8 +40,8 @@ namespace RenvaBex
             WindowState = FormWindowState.Minimized;
             LoadSettings();
 
-            seriesPanel2_preview.itemsProcessing += new ItemsProcessing(ProcessItems);
-            seriesPanel2_preview.seriesProcessing += new SeriesProcessing(ProcessSeries);
+            seriesPanel_preview.itemsProcessing += new ItemsProcessing(ProcessItems);
+            seriesPanel_preview.seriesProcessing += new SeriesProcessing(ProcessSeries);
 
             LoadFavoriteTabs();
 
@@ -481,17 +481,17 @@ namespace RenvaBex
                 Invoke(new RMTabHandler(rmTab), new object[] { tpKey });
             }
 
-            SeriesPanel2 sp2;
+            SeriesPanel panel;
             if (pageIndex != 0)
             {
-                sp2 = new SeriesPanel2();
+                panel = new SeriesPanel();
             }
             else
             {
-                sp2 = seriesPanel2_preview;
+                panel = seriesPanel_preview;
             }
 
-            sp2.ShowInfo(ref series, seriesinfoRecorder.IsFavoriteSeries(ref series), ref dtEIP, ref dtDoc, itemDate);
+            panel.ShowInfo(ref series, seriesinfoRecorder.IsFavoriteSeries(ref series), ref dtEIP, ref dtDoc, itemDate);
 
             if (pageIndex != 0)
             {
@@ -499,8 +499,8 @@ namespace RenvaBex
                 tp.Name = tpKey;
                 tp.Text = series;
 
-                tp.Controls.Add(sp2);
-                sp2.Dock = DockStyle.Fill;
+                tp.Controls.Add(panel);
+                panel.Dock = DockStyle.Fill;
                 Invoke(new MethodInvoker(() =>
                     {
                         if (-1 == pageIndex)
@@ -516,8 +516,8 @@ namespace RenvaBex
                 ));
                 // These handlers are wired only for new panels. The Preview panel was wired once
                 // in Form3_Load, and wiring it again would make each event run twice.
-                sp2.itemsProcessing += new ItemsProcessing(ProcessItems);
-                sp2.seriesProcessing += new SeriesProcessing(ProcessSeries);
+                panel.itemsProcessing += new ItemsProcessing(ProcessItems);
+                panel.seriesProcessing += new SeriesProcessing(ProcessSeries);
             }
             toolStripStatusLabel1.Text = "Refresh Finished!";
             System.Windows.Forms.Application.DoEvents();
@@ -604,10 +604,10 @@ namespace RenvaBex
                 // do add control			
                 else if (oper == SeriesOperation.Favorite)
                 {
-                    seriesPanel2_preview.SuspendLayout();
+                    seriesPanel_preview.SuspendLayout();
                     tabControl_Series.SuspendLayout();
 
-                    SeriesPanel2 sp2 = new SeriesPanel2();
+                    SeriesPanel panel = new SeriesPanel();
                     // A new favourite's tables are queried afresh: the last web service query may
                     // be another series, as a refresh-all ends with the last favourite. Preview is
                     // then cleared because that series now has its own tab.
@@ -615,24 +615,24 @@ namespace RenvaBex
                     WSQuery(ref series, out dtEIP, out dtDoc);
                     DateTime itemDate = System.DateTime.Now;
                     seriesinfoRecorder.SeriesLastUpdate(series, ref itemDate, true);
-                    sp2.ShowInfo(ref series, true, ref dtEIP, ref dtDoc, itemDate);
+                    panel.ShowInfo(ref series, true, ref dtEIP, ref dtDoc, itemDate);
 
                     TabPage tp = new TabPage();
                     tp.Name = "TabPage_" + series;
                     tp.Text = series;
-                    tp.Controls.Add(sp2);
-                    sp2.Dock = DockStyle.Fill;
+                    tp.Controls.Add(panel);
+                    panel.Dock = DockStyle.Fill;
                     tabControl_Series.TabPages.Add(tp);
                     tabControl_Series.SelectedTab = tp;
 
-                    sp2.itemsProcessing += new ItemsProcessing(ProcessItems);
-                    sp2.seriesProcessing += new SeriesProcessing(ProcessSeries);
+                    panel.itemsProcessing += new ItemsProcessing(ProcessItems);
+                    panel.seriesProcessing += new SeriesProcessing(ProcessSeries);
 
-                    seriesPanel2_preview.CleanLayout();
+                    seriesPanel_preview.CleanLayout();
                     TabPage_Preview.Text = "Preview";
                     treenodeSelected = "";
 
-                    seriesPanel2_preview.ResumeLayout(false);
+                    seriesPanel_preview.ResumeLayout(false);
                     tabControl_Series.ResumeLayout(false);
                 }
                 else if (oper == SeriesOperation.MarkAllRead)

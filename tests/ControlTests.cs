@@ -111,13 +111,13 @@ namespace RenvaBex.Tests
         [InlineData("", false)]
         public void OnlyWebLinksOpen(string link, bool opens)
         {
-            Assert.Equal(opens, Call(typeof(SeriesPanel2), "IsWebLink", link, null));
+            Assert.Equal(opens, Call(typeof(SeriesPanel), "IsWebLink", link, null));
             if (!opens)
             {
                 LinkLabel label = new LinkLabel();
                 label.Text = "[URL]";
                 LinkLabel.Link target = label.Links.Add(0, 5, link);
-                Call(new SeriesPanel2(), "lnk_LinkClicked", label, new LinkLabelLinkClickedEventArgs(target));
+                Call(new SeriesPanel(), "lnk_LinkClicked", label, new LinkLabelLinkClickedEventArgs(target));
                 Assert.True(target.Visited);
             }
         }

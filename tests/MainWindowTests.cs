@@ -40,7 +40,7 @@ namespace RenvaBex.Tests
             using (Form3 form = OpenMainWindow())
             {
                 SelectSeries(form, "GPM8F");
-                SeriesPanel2 panel = Panel(form, null);
+                SeriesPanel panel = Panel(form, null);
                 Assert.Equal("Preview_GPM8F", Field<TabPage>(form, "TabPage_Preview").Text);
                 Assert.Equal("Important Notices|Errata: the watchdog needs two clocks after reset.|" + Day("2024/10/01") + "|[URL]|" +
                              "GPM8F rev. B samples are available now.|" + Day("2024/09/10") + "|[File]|[URL]|" +
@@ -66,7 +66,7 @@ namespace RenvaBex.Tests
             using (Form3 form = OpenMainWindow())
             {
                 SelectSeries(form, "GPM8F");
-                SeriesPanel2 panel = Panel(form, null);
+                SeriesPanel panel = Panel(form, null);
                 Assert.DoesNotContain(Items(panel), IsUnread);
                 AddNewItems("GPM8F");
 
@@ -87,7 +87,7 @@ namespace RenvaBex.Tests
             using (Form3 form = OpenMainWindow())
             {
                 SelectSeries(form, "GPM8F");
-                SeriesPanel2 panel = Panel(form, null);
+                SeriesPanel panel = Panel(form, null);
                 AddNewItems("GPM8F");
                 Click(Field<Button>(panel, "button_refresh"));
                 RichTextBox notice = Items(panel).Single(r => r.Text == "New notice");
@@ -113,7 +113,7 @@ namespace RenvaBex.Tests
                 AddNewItems("GPA100");
                 Click(Field<Button>(form, "button_refreshallfav"));   // the favourite GPM8L, without data, is queried last
 
-                SeriesPanel2 panel = Panel(form, null);
+                SeriesPanel panel = Panel(form, null);
                 Assert.Equal(new[] { "New notice", "New tool" }, Items(panel).Where(IsUnread).Select(r => r.Text));
                 Items(panel).Where(IsUnread).ToList().ForEach(Click);
                 Assert.DoesNotContain(Items(panel), IsUnread);
@@ -126,7 +126,7 @@ namespace RenvaBex.Tests
             using (Form3 form = OpenMainWindow())
             {
                 SelectSeries(form, "GPM8F");
-                SeriesPanel2 preview = Panel(form, null);
+                SeriesPanel preview = Panel(form, null);
                 Field<CheckBox>(preview, "checkBox_fav").Checked = true;
 
                 TabControl tabs = Field<TabControl>(form, "tabControl_Series");
@@ -170,7 +170,7 @@ namespace RenvaBex.Tests
                 Button refresh = Field<Button>(Panel(form, "GPM8F"), "button_refresh");
                 Assert.True(refresh.Focus());
                 Click(refresh);
-                SeriesPanel2 panel = Panel(form, "GPM8F");
+                SeriesPanel panel = Panel(form, "GPM8F");
                 Assert.Equal(2, Items(panel).Count(IsUnread));
 
                 Click(Field<Button>(panel, "button_markallread"));

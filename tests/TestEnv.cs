@@ -137,17 +137,17 @@ namespace RenvaBex.Tests
         /// <summary>
         /// The Preview panel for null, else the panel of the series' own tab.
         /// </summary>
-        public static SeriesPanel2 Panel(Form3 form, string series)
+        public static SeriesPanel Panel(Form3 form, string series)
         {
             if (series == null)
-                return Field<SeriesPanel2>(form, "seriesPanel2_preview");
-            return (SeriesPanel2)Field<TabControl>(form, "tabControl_Series").TabPages["TabPage_" + series].Controls[0];
+                return Field<SeriesPanel>(form, "seriesPanel_preview");
+            return (SeriesPanel)Field<TabControl>(form, "tabControl_Series").TabPages["TabPage_" + series].Controls[0];
         }
 
         /// <summary>
         /// The item boxes (product information, then documents) that a panel shows.
         /// </summary>
-        public static List<RichTextBox> Items(SeriesPanel2 panel)
+        public static List<RichTextBox> Items(SeriesPanel panel)
         {
             return Field<TableLayoutPanel>(panel, "tableLayoutPanel_EIP").Controls.Cast<Control>()
                 .Concat(Field<TableLayoutPanel>(panel, "tableLayoutPanel_doc").Controls.Cast<Control>())

@@ -6,12 +6,12 @@ using System.Windows.Forms;
 
 namespace RenvaBex
 {
-    public partial class SeriesPanel2 : UserControl
+    public partial class SeriesPanel : UserControl
     {
         public event ItemsProcessing itemsProcessing;
         public event SeriesProcessing seriesProcessing;
 
-        public SeriesPanel2()
+        public SeriesPanel()
         {
             InitializeComponent();
             checkBox_fav.Enabled = false;

@@ -1,6 +1,6 @@
 namespace RenvaBex
 {
-    partial class SeriesPanel2
+    partial class SeriesPanel
     {
         private System.ComponentModel.IContainer components = null;
 
