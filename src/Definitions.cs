@@ -7,20 +7,17 @@ namespace RenvaBex
     public enum ConfigType
     {
         ProductInfo = 0,
-        EIP = 0,
         Document = 1
     }
 
     public enum ItemOperation
     {
-        Read = 0,
         MarkRead = 0
     }
 
     public enum SeriesOperation
     {
         SetAsFavorite = 0,
-        Favorite = 0,
         CancelFavorite,
         Refresh,
         MarkAllRead

@@ -602,7 +602,7 @@ namespace RenvaBex
                     tabControl_Series.ResumeLayout(false);
                 }
                 // do add control			
-                else if (oper == SeriesOperation.Favorite)
+                else if (oper == SeriesOperation.SetAsFavorite)
                 {
                     seriesPanel_preview.SuspendLayout();
                     tabControl_Series.SuspendLayout();

@@ -107,7 +107,7 @@ namespace RenvaBex
         {
             // The row switches to the read style only when a handler is attached and returns true.
             // The ID stored in the hidden checkbox's Tag is what gets passed.
-            if (setItemAsRead != null && setItemAsRead(null, ItemOperation.Read, ConfigType.ProductInfo, checkBox_Marked.Tag.ToString()))
+            if (setItemAsRead != null && setItemAsRead(null, ItemOperation.MarkRead, ConfigType.ProductInfo, checkBox_Marked.Tag.ToString()))
             {
                 MarkUnreadStyle(false);
             }

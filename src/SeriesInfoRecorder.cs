@@ -134,7 +134,7 @@ namespace RenvaBex
         /// </summary>
         public bool ProcessSeries(string series, SeriesOperation oper)
         {
-            if (oper == SeriesOperation.Favorite)
+            if (oper == SeriesOperation.SetAsFavorite)
             {
                 if (record.FavoriteSeries.Contains(series))
                     return false;

@@ -437,7 +437,7 @@ namespace RenvaBex
         private bool ItemRead(string series, ConfigType type, string ID)
         {
             if (itemsProcessing != null)
-                return itemsProcessing(button_series.Text, ItemOperation.Read, type, ID);
+                return itemsProcessing(button_series.Text, ItemOperation.MarkRead, type, ID);
 
             return false;
         }

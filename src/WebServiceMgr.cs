@@ -20,7 +20,7 @@ namespace RenvaBex
         public bool DataTablesMarkItemRead(ConfigType type, String id)
         {
             bool isRead = false;
-            if (type == ConfigType.EIP && this._dtQueryEIP.Columns.Count > 1)
+            if (type == ConfigType.ProductInfo && this._dtQueryEIP.Columns.Count > 1)
             {
                 for (int i = 0; i < this._dtQueryEIP.Rows.Count; i++)
                 {

@@ -42,8 +42,8 @@ namespace RenvaBex.Tests
             Assert.Equal(new DateTime(2000, 1, 1), date);
             recorder.SeriesLastUpdate("GPM8F", ref refreshed, false);
             recorder.AddToSeriesUnreadList("GPM8F", ConfigType.Document, "D");
-            recorder.ProcessSeries("GPM8L", SeriesOperation.Favorite);
-            recorder.ProcessSeries("GPM8F", SeriesOperation.Favorite);
+            recorder.ProcessSeries("GPM8L", SeriesOperation.SetAsFavorite);
+            recorder.ProcessSeries("GPM8F", SeriesOperation.SetAsFavorite);
             recorder.Save();
 
             SeriesInfoRecorder again = new SeriesInfoRecorder();
@@ -64,8 +64,8 @@ namespace RenvaBex.Tests
 
             Assert.True(recorder.ProcessItems("GPM8F", ItemOperation.MarkRead, ConfigType.ProductInfo, "A"));
             Assert.False(recorder.ProcessItems("GPM8F", ItemOperation.MarkRead, ConfigType.ProductInfo, "A"));
-            Assert.True(recorder.ProcessSeries("GPM8F", SeriesOperation.Favorite));
-            Assert.False(recorder.ProcessSeries("GPM8F", SeriesOperation.Favorite));
+            Assert.True(recorder.ProcessSeries("GPM8F", SeriesOperation.SetAsFavorite));
+            Assert.False(recorder.ProcessSeries("GPM8F", SeriesOperation.SetAsFavorite));
             Assert.False(recorder.ProcessSeries("GPM8F", SeriesOperation.MarkAllRead));
             recorder.AddToSeriesUnreadList("GPM8F", ConfigType.Document, "D");
             Assert.True(recorder.ProcessSeries("GPM8F", SeriesOperation.MarkAllRead));
