@@ -32,7 +32,7 @@ namespace RenvaBex
             Invoke(new MethodInvoker(() =>
             {
                 frmloading = new FormLoading();
-                frmloading.Show(); ;
+                frmloading.Show();
                 frmloading.Focus();
             }));
 
@@ -358,7 +358,7 @@ namespace RenvaBex
                     Invoke(new MethodInvoker(() =>
                     {
                         frmloading = new FormLoading();
-                        frmloading.Show(); ;
+                        frmloading.Show();
                         frmloading.Focus();
                     }));
 
@@ -558,7 +558,7 @@ namespace RenvaBex
                 Invoke(new MethodInvoker(() =>
                 {
                     frmloading = new FormLoading();
-                    frmloading.Show(); ;
+                    frmloading.Show();
                     frmloading.Focus();
                 }));
 
@@ -770,7 +770,7 @@ namespace RenvaBex
                 Invoke(new MethodInvoker(() =>
                 {
                     frmloading = new FormLoading();
-                    frmloading.Show(); ;
+                    frmloading.Show();
                     frmloading.Focus();
                 }));
             }
@@ -827,7 +827,7 @@ namespace RenvaBex
                 Invoke(new MethodInvoker(() =>
                 {
                     frmloading = new FormLoading();
-                    frmloading.Show(); ;
+                    frmloading.Show();
                     frmloading.Focus();
                 }));
             }

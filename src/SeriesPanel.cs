@@ -103,7 +103,7 @@ namespace RenvaBex
             ClearTable(tableLayoutPanel_EIP);
 
             Label label1 = new Label();
-            label1.Font = new Font("Verdana", (float)8.5, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            label1.Font = new Font("Verdana", 8.5f, FontStyle.Bold, GraphicsUnit.Point, 0);
             label1.ForeColor = Color.DarkSlateGray;
             label1.BackColor = Color.PaleGoldenrod;
             label1.Text = "Important Notices";
@@ -116,7 +116,7 @@ namespace RenvaBex
             AddTableRow_EIP(ref dt, EIPType.ImportantNotes, ref prevRowCnt);
 
             Label label2 = new Label();
-            label2.Font = new Font("Verdana", (float)8.5, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            label2.Font = new Font("Verdana", 8.5f, FontStyle.Bold, GraphicsUnit.Point, 0);
             label2.ForeColor = Color.DarkSlateGray;
             label2.BackColor = Color.PaleGoldenrod;
             label2.Text = "FAQ";
@@ -281,7 +281,7 @@ namespace RenvaBex
             ClearTable(tableLayoutPanel_doc);
 
             Label label1 = new Label();
-            label1.Font = new Font("Verdana", (float)8.5, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            label1.Font = new Font("Verdana", 8.5f, FontStyle.Bold, GraphicsUnit.Point, 0);
             label1.ForeColor = Color.DarkSlateGray;
             label1.BackColor = Color.PaleGoldenrod;
             label1.Text = "Document";
@@ -293,7 +293,7 @@ namespace RenvaBex
             AddTableRow_Doc(ref dt, DocType.document, ref prevRowCnt);
 
             Label label2 = new Label();
-            label2.Font = new Font("Verdana", (float)8.5, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            label2.Font = new Font("Verdana", 8.5f, FontStyle.Bold, GraphicsUnit.Point, 0);
             label2.ForeColor = Color.DarkSlateGray;
             label2.BackColor = Color.PaleGoldenrod;
             label2.Text = "Board";
@@ -305,7 +305,7 @@ namespace RenvaBex
             AddTableRow_Doc(ref dt, DocType.board, ref prevRowCnt);
 
             Label label3 = new Label();
-            label3.Font = new Font("Verdana", (float)8.5, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            label3.Font = new Font("Verdana", 8.5f, FontStyle.Bold, GraphicsUnit.Point, 0);
             label3.ForeColor = Color.DarkSlateGray;
             label3.BackColor = Color.PaleGoldenrod;
             label3.Text = "Tool";
@@ -396,7 +396,7 @@ namespace RenvaBex
                     rtb2.BorderStyle = BorderStyle.None;
                     rtb2.ReadOnly = true;
                     rtb2.BackColor = Color.LightGoldenrodYellow;
-                    rtb2.Font = new Font("Verdana", (float)8.25, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                    rtb2.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
                     // The height is taken from the Y position of the last character. For one-line
                     // text this is 0, so the fallback of 16 is used.
                     rtb2.Height = rtb2.GetPositionFromCharIndex(rtb2.Text.Length - 1).Y;
@@ -491,7 +491,6 @@ namespace RenvaBex
             RichTextBox rtb = (RichTextBox)sender;
 
             int charIndex = rtb.Text.Length - 1;
-            int lastCharLine = rtb.GetPositionFromCharIndex(charIndex).Y;
 
             // The height is the number of lines times 18 px. For example, text whose last
             // character is on line index 2 gives 3 × 18 = 54.

@@ -19,7 +19,6 @@ namespace RenvaBex
 
         public bool DataTablesMarkItemRead(ConfigType type, String id)
         {
-            bool isRead = false;
             if (type == ConfigType.ProductInfo && this._dtQueryEIP.Columns.Count > 1)
             {
                 for (int i = 0; i < this._dtQueryEIP.Rows.Count; i++)
@@ -27,7 +26,7 @@ namespace RenvaBex
                     DataRow dr = this._dtQueryEIP.Rows[i];
                     if (dr["ID"].ToString().CompareTo(id) == 0)
                     {
-                        dr["Unread"] = isRead;
+                        dr["Unread"] = false;
                         return true;
                     }
                 }
@@ -39,7 +38,7 @@ namespace RenvaBex
                     DataRow dr = this._dtQueryDoc.Rows[i];
                     if (dr["ID"].ToString().CompareTo(id) == 0)
                     {
-                        dr["Unread"] = isRead;
+                        dr["Unread"] = false;
                         return true;
                     }
                 }
@@ -49,13 +48,12 @@ namespace RenvaBex
 
         public bool DataTablesMarkAllRead()
         {
-            bool isRead = false;
             if (this._dtQueryDoc.Columns.Count > 1)
             {
                 for (int i = 0; i < this._dtQueryDoc.Rows.Count; i++)
                 {
                     DataRow dr = this._dtQueryDoc.Rows[i];
-                    dr["Unread"] = isRead; //only mark "Unread = true" only at initialization time
+                    dr["Unread"] = false; //only mark "Unread = true" only at initialization time
                 }
             }
 
@@ -112,8 +110,7 @@ namespace RenvaBex
                     (int)aInternalNo_DtPart[0], (int)aInternalNo_DtPart[1], (int)aInternalNo_DtPart[2], (int)aInternalNo_DtPart[3], (int)aInternalNo_DtPart[4],
                     (int)aReleaseDt_DtPart[0], (int)aReleaseDt_DtPart[1], (int)aReleaseDt_DtPart[2], (int)aReleaseDt_DtPart[3], (int)aReleaseDt_DtPart[4]);
                     dr["ID"] = strID;
-                    Boolean isRead = false;
-                    dr["Unread"] = isRead;
+                    dr["Unread"] = false;
                 }
                 result = WSReturnCode.OK;
             }
@@ -238,8 +235,7 @@ namespace RenvaBex
                             (int)aLastUpdateDt[17], (int)aLastUpdateDt[18]);
                             dr["ID"] = strID;
 
-                            Boolean isRead = false;
-                            dr["Unread"] = isRead;
+                            dr["Unread"] = false;
 
                             // eip description '<br />' removed
                             String str = dr["Content"].ToString();
