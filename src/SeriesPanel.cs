@@ -109,8 +109,8 @@ namespace RenvaBex
             label1.Text = "Important Notices";
             label1.Anchor = AnchorStyles.Left | AnchorStyles.Right;
             tableLayoutPanel_EIP.Controls.Add(label1, 0, 0);
-            // The span of 5 matches the panel's ColumnCount, so the header covers the whole row.
-            tableLayoutPanel_EIP.SetColumnSpan(label1, 5);
+            // The header spans all the panel's columns, so it covers the whole row.
+            tableLayoutPanel_EIP.SetColumnSpan(label1, tableLayoutPanel_EIP.ColumnCount);
 
             int prevRowCnt = 1;
             AddTableRow_EIP(ref dt, EIPType.ImportantNotes, ref prevRowCnt);
@@ -122,7 +122,7 @@ namespace RenvaBex
             label2.Text = "FAQ";
             label2.Anchor = AnchorStyles.Left | AnchorStyles.Right;
             tableLayoutPanel_EIP.Controls.Add(label2, 0, prevRowCnt);
-            tableLayoutPanel_EIP.SetColumnSpan(label2, 5);
+            tableLayoutPanel_EIP.SetColumnSpan(label2, tableLayoutPanel_EIP.ColumnCount);
             prevRowCnt++;
 
             AddTableRow_EIP(ref dt, EIPType.FAQ, ref prevRowCnt);
@@ -157,7 +157,7 @@ namespace RenvaBex
                 label_no.Text = "No data";
                 label_no.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                 tableLayoutPanel_EIP.Controls.Add(label_no, 0, rowAdded + prevRowCnt);
-                tableLayoutPanel_EIP.SetColumnSpan(label_no, 5);
+                tableLayoutPanel_EIP.SetColumnSpan(label_no, tableLayoutPanel_EIP.ColumnCount);
                 rowAdded++;
 
                 prevRowCnt = prevRowCnt + rowAdded;
@@ -222,10 +222,10 @@ namespace RenvaBex
                 {
                     LinkLabel linkLabel1 = new LinkLabel();
                     linkLabel1.Text = "[File]";                    
-                    // The default link area is cleared. The added link then covers exactly the 6
-                    // characters of "[File]" and carries the target in LinkData.
+                    // The default link area is cleared. The added link then covers exactly the text
+                    // "[File]" and carries the target in LinkData.
                     linkLabel1.LinkArea = new LinkArea(0, 0);
-                    linkLabel1.Links.Add(0, 6, str);
+                    linkLabel1.Links.Add(0, linkLabel1.Text.Length, str);
                     linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(lnk_LinkClicked);
                     linkLabel1.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                     tableLayoutPanel_EIP.Controls.Add(linkLabel1, 3, rowAdded + prevRowCnt);
@@ -237,8 +237,7 @@ namespace RenvaBex
                     LinkLabel linkLabel1 = new LinkLabel();
                     linkLabel1.Text = "[URL]";
                     linkLabel1.LinkArea = new LinkArea(0, 0);
-                    // The length 5 matches "[URL]"; it must change if that text changes.
-                    linkLabel1.Links.Add(0, 5, str);
+                    linkLabel1.Links.Add(0, linkLabel1.Text.Length, str);
                     linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(lnk_LinkClicked);
                     linkLabel1.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                     tableLayoutPanel_EIP.Controls.Add(linkLabel1, 4, rowAdded + prevRowCnt);
@@ -287,7 +286,7 @@ namespace RenvaBex
             label1.Text = "Document";
             label1.Anchor = AnchorStyles.Left | AnchorStyles.Right;
             tableLayoutPanel_doc.Controls.Add(label1, 0, 0);
-            tableLayoutPanel_doc.SetColumnSpan(label1, 5);
+            tableLayoutPanel_doc.SetColumnSpan(label1, tableLayoutPanel_doc.ColumnCount);
 
             int prevRowCnt = 1;
             AddTableRow_Doc(ref dt, DocType.document, ref prevRowCnt);
@@ -299,7 +298,7 @@ namespace RenvaBex
             label2.Text = "Board";
             label2.Anchor = AnchorStyles.Left | AnchorStyles.Right;
             tableLayoutPanel_doc.Controls.Add(label2, 0, prevRowCnt);
-            tableLayoutPanel_doc.SetColumnSpan(label2, 5);
+            tableLayoutPanel_doc.SetColumnSpan(label2, tableLayoutPanel_doc.ColumnCount);
             prevRowCnt++;
 
             AddTableRow_Doc(ref dt, DocType.board, ref prevRowCnt);
@@ -311,7 +310,7 @@ namespace RenvaBex
             label3.Text = "Tool";
             label3.Anchor = AnchorStyles.Left | AnchorStyles.Right;
             tableLayoutPanel_doc.Controls.Add(label3, 0, prevRowCnt);
-            tableLayoutPanel_doc.SetColumnSpan(label3, 5);
+            tableLayoutPanel_doc.SetColumnSpan(label3, tableLayoutPanel_doc.ColumnCount);
             prevRowCnt++;
 
             AddTableRow_Doc(ref dt, DocType.tool, ref prevRowCnt);
