@@ -86,6 +86,8 @@ namespace RenvaBex.Tests
 
                 int[] before = Updaters();
                 Click(Field<Button>(about, "button_update"));
+                // The new process shows its command line only once Mono has started it there.
+                System.Threading.SpinWait.SpinUntil(() => Updaters().Except(before).Any(), 10000);
                 int updater = Updaters().Except(before).Single();
                 Process.GetProcessById(updater).Kill();
             }
